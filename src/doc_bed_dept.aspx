@@ -1,4 +1,4 @@
-<%@ Page language="C#" AutoEventWireup="true" CodeFile="doc_bed_dept.aspx.cs" Inherits="doc_bed_dept" %>
+<%@ Page language="C#" AutoEventWireup="true" CodeFile="dept/doc_bed_dept.aspx.cs" Inherits="doc_bed_dept" %>
 <%@ Register TagPrefix="uc1" TagName="footer" Src="Footer.ascx" %>
 <%@ Register TagPrefix="uc1" TagName="header_visitor" Src="header_visitor.ascx" %>
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">

@@ -202,6 +202,7 @@ public partial class doc_bed_dept : System.Web.UI.Page {
                 gv_visitDT_existing.DataBind();
 
             } else {
+                gv_visitDT_existing.DataBind();
                 this.lblmsg3.Text = "No visiting day found";
             }
         } catch (Exception exp) {

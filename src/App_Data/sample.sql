@@ -1,0 +1,28 @@
+-- Sample rows: two hospitals, a few departments of the first, one department of the second.
+insert into hospital values (1, 'City Hospital', 'INR');
+insert into hospital values (2, 'Lake Clinic', 'USD');
+insert into departments values (1, 'Cardiology');
+insert into departments values (1, 'Neurology');
+insert into departments values (1, 'Orthopaedics');
+insert into departments values (2, 'Cardiology');
+insert into doctor values (1, 1, 'Dr. Asha Rao', 'Cardiology', 'MBBS, MD', 12, 'Senior Consultant');
+insert into doctor values (2, 1, 'Dr. Vikram Sen', 'Cardiology', 'MBBS, DM', 7, 'Consultant');
+insert into doctor values (3, 1, 'Dr. Meera Das', 'Neurology', 'MBBS, DM', 9, 'Consultant');
+insert into doctor values (4, 2, 'Dr. John Hale', 'Cardiology', 'MD', 20, 'Head of Department');
+insert into dleave values (1, 1, 'Yes', '2026-12-20', '2026-12-27');
+insert into dleave values (2, 1, 'Yes', '2027-01-05', '2027-01-09');
+insert into dleave values (3, 1, 'Yes', '2027-02-01', '2027-02-03');
+insert into dleave values (4, 2, 'Yes', '2026-12-24', '2026-12-31');
+insert into bedmaster values (1, 1, 'Cardiology', 'ICU', 5000, 3000, 'Yes');
+insert into bedmaster values (2, 1, 'Cardiology', 'Private', 2000, 1500, 'No');
+insert into bedmaster values (3, 1, 'Any Department', 'General Ward', 500, 300, 'Yes');
+insert into bedmaster values (4, 1, 'Neurology', 'Semi-private', 1200, 800, 'Yes');
+insert into bedmaster values (5, 2, 'Cardiology', 'Suite', 9000, 7000, 'Yes');
+insert into doctorfees values (1, 1, 'Dr. Kiran Shah', 'Cardiology', 'MBBS, MD', 15, 600, '', 'Yes');
+insert into doctorfees values (2, 1, 'Dr. Nila Bose', 'Cardiology', 'MBBS', 4, 300, '2026-12-24 to 2026-12-26', 'Yes');
+insert into doctorfees values (3, 1, 'Dr. Ravi Iyer', 'Neurology', 'MBBS, DM', 11, 800, '', 'Yes');
+insert into doctorfees values (4, 2, 'Dr. Ann Moss', 'Cardiology', 'MD', 18, 90, '', 'Yes');
+insert into doctoroutdoor_vtime values (1, 1, 'Monday', '10', '17');
+insert into doctoroutdoor_vtime values (1, 1, 'Thursday', '11', null);
+insert into doctoroutdoor_vtime values (3, 1, 'Friday', '9', '15');
+insert into doctoroutdoor_vtime values (4, 2, 'Tuesday', '8', '12');

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" %>
+<div align="center">Hospital</div>

@@ -1,0 +1,1 @@
+// placeholder: the site's ajax script
