@@ -42,8 +42,9 @@ def login():
 
 
 def error(text):
-    body = (struct.pack('<iBB', 50000, 1, 16) + struct.pack('<H', len(text.encode('utf-16-le')) // 2)
-            + text.encode('utf-16-le') + b_varchar('') + b_varchar('') + struct.pack('<i', 1))
+    data = text.encode('utf-16-le')
+    body = (struct.pack('<iBBH', 50000, 1, 16, len(data) // 2) + data
+            + b_varchar('') + b_varchar('') + struct.pack('<i', 1))
     return token(0xAA, body)
 
 
@@ -82,7 +83,7 @@ def run(sql, params, rpc):
             cur = DB.execute(sql, params)
             rows = cur.fetchall()
         except (sqlite3.Error, ValueError) as ex:
-            return error(str(ex)) + (done(0xFE, 0x02) if rpc else done(0xFD, 0x02))
+            return error(str(ex)) + done(0xFE if rpc else 0xFD, 0x02)
     out = results(cur, rows) if cur.description else b''
     count = len(rows) if cur.description else max(cur.rowcount, 0)
     if rpc:
