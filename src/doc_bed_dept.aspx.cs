@@ -21,7 +21,7 @@ public partial class doc_bed_dept : System.Web.UI.Page
         Response.CacheControl = "no-cache";
       
 
-        int qu= ((int)Session["login"]);
+        int qu= Convert.ToInt32(Session["login"]);
         if (qu == 3)
         {
             
@@ -187,7 +187,7 @@ public partial class doc_bed_dept : System.Web.UI.Page
      
         this.dg_outdoor.Visible = false;
         
-        sql = "select did ,dname ,exp ,ddegree ,deptname ,doc_opinion_fee,fees,visingd,first_Vtime,second_Vtime  from doctor where status='1' and dtype='1' and  did=?";
+        sql = "select did ,dname ,exp ,ddegree ,deptname ,doc_opinion_fee,fees,visingd,first_Vtime,second_Vtime  from doctor where status='1' and dtype='4' and  did=?";
       
         hcon.Close();
         hcon.Open();
