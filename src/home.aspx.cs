@@ -18,7 +18,7 @@ public partial class home : System.Web.UI.Page {
                 dg_hospital.DataSource = myDataSet.Tables["hospital"];
                 dg_hospital.DataBind();
             } catch (Exception ex) {
-                lblmsg.Text = ex.Message.ToString();
+                lblmsg.Text = ex.Message;
             } finally {
                 myConnection.Close();
             }
@@ -41,7 +41,7 @@ public partial class home : System.Web.UI.Page {
             dg_dept.DataSource = myDataSet.Tables["departments"];
             dg_dept.DataBind();
         } catch (Exception ex) {
-            lblmsg.Text = ex.Message.ToString();
+            lblmsg.Text = ex.Message;
         } finally {
             myConnection.Close();
         }

@@ -24,7 +24,7 @@ public partial class doc_bed_dept : System.Web.UI.Page {
 
                 lblcurrency.Text = "<font color=Navy><b>Currency Mode : </b></font><font color=Red><b>" + Session["currency"].ToString() + "</b></font>";
             } catch (Exception ex) {
-                lblmsg1.Text = ex.Message.ToString();
+                lblmsg1.Text = ex.Message;
             }
         }
     }
@@ -64,9 +64,8 @@ public partial class doc_bed_dept : System.Web.UI.Page {
                       " and dleave.hid=" + Convert.ToInt32(Session["hid"].ToString()) + " and doctor.deptname=@deptname" +
                       " and doctor.did=dleave.did";
 
-            SqlDataAdapter myComm = null;
             DataSet myDataSet = new DataSet();
-            myComm = new SqlDataAdapter(strQuery, myConnection);
+            SqlDataAdapter myComm = new SqlDataAdapter(strQuery, myConnection);
             myComm.SelectCommand.Parameters.AddWithValue("@deptname", Request.QueryString["name"].ToString());
             myComm.Fill(myDataSet, "doctor");
 
@@ -206,7 +205,7 @@ public partial class doc_bed_dept : System.Web.UI.Page {
                 this.lblmsg3.Text = "No visiting day found";
             }
         } catch (Exception exp) {
-            this.lblmsg3.Text = exp.Message.ToString();
+            this.lblmsg3.Text = exp.Message;
         } finally {
             myConnection.Close();
         }
