@@ -12,7 +12,6 @@
     <link href="style/style.css" type="text/css" rel="StyleSheet" />
     <link href="style/style1.css" type="text/css" rel="StyleSheet" />
     <link href="style/dhtmlwindow.css" rel="stylesheet" type="text/css" />
-    <link href="style/dhtmlwindow.css" rel="stylesheet" type="text/css" />
 </head>
 <body>
 		<form id="Form1" method="post" runat="server">

@@ -1,4 +1,4 @@
-"""The site's jobs, driven over HTTP as a browser does, on the site as start.sh runs it."""
+"""What the site does, driven over HTTP as a browser does, on the site as start.sh runs it."""
 import os
 import signal
 import sqlite3
